@@ -26,12 +26,11 @@ public class game_02_002 : gameGenerico {
 
 		loc1.Play ();
 
-		// These pieces are not shuffled here; the array is built but never passed to
-		// sortearPosicoes.
 		Image[] array = new Image[3];
 		array [0] = peca1;
 		array [1] = peca2;
 		array [2] = peca3;
+		sortearPosicoes (array, 3);
 	}
 
 	private void testarFim(string[] dados){
