@@ -14,14 +14,16 @@ namespace UnityEngine.UI
 		private float fadeFrom = 1, fadeTo = 1;
 		private double fadeStart, fadeDuration;
 
-		/// The alpha it shows: its color's, times the cross-fade's at this time of the clock.
-		public float alpha => color.a * (fadeDuration <= 0 ? fadeTo
-			: fadeFrom + (fadeTo - fadeFrom) * (float)Math.Min(1, (Engine.time - fadeStart) / fadeDuration));
+		/// The alpha it shows: its color's, times the cross-fade's.
+		public float alpha => color.a * Faded();
 
-		/// Fades the alpha it shows; enabled stays as it is.
+		private float Faded() => fadeDuration <= 0 ? fadeTo
+			: fadeFrom + (fadeTo - fadeFrom) * (float)Math.Min(1, (Engine.time - fadeStart) / fadeDuration);
+
+		/// Fades the alpha it shows over duration seconds of the clock; enabled stays as it is.
 		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
 		{
-			fadeFrom = color.a == 0 ? fadeTo : this.alpha / color.a;
+			fadeFrom = Faded();
 			fadeTo = alpha;
 			fadeStart = Engine.time;
 			fadeDuration = duration;
@@ -43,7 +45,7 @@ namespace UnityEngine.Events
 		public void Invoke(T0 arg0)
 		{
 			foreach (var l in listeners.ToList())
-				if (!(l.Target is Object o && o.destroyed)) Engine.Run(() => l(arg0));
+				if (!(l.Target is Object o && o.destroyed)) Engine.RunScript(() => l(arg0));
 		}
 	}
 }

@@ -272,7 +272,7 @@ namespace UnityEngine
 			time += deltaTime;
 			foreach (var op in loads.Where(o => o.allowSceneActivation).ToList()) {
 				loads.Remove(op);
-				Run(op.build);
+				RunScript(op.build);
 				op.progress = 1;
 				op.isDone = true;
 			}
@@ -280,7 +280,7 @@ namespace UnityEngine
 				if (b.started || !b.enabled || b.destroyed) continue;
 				b.started = true;
 				var start = b.GetType().GetMethod("Start", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
-				if (start != null) Run(() => start.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null));
+				if (start != null) RunScript(() => start.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null));
 			}
 			foreach (var c in coroutines.ToList()) {
 				if (c.frame == frame || c.resumeAt > time + 1e-9) continue;
@@ -300,7 +300,7 @@ namespace UnityEngine
 		{
 			if (c.owner.destroyed) return;
 			bool more = false;
-			Run(() => more = c.routine.MoveNext());
+			RunScript(() => more = c.routine.MoveNext());
 			if (!more) return;
 			c.resumeAt = c.routine.Current is WaitForSeconds w ? time + w.seconds : time;
 			c.frame = frame;
@@ -308,7 +308,7 @@ namespace UnityEngine
 		}
 
 		/// As in the engine, an exception thrown by a script is printed and the loop goes on.
-		internal static void Run(Action script)
+		internal static void RunScript(Action script)
 		{
 			try { script(); } catch (Exception e) { Console.WriteLine(e); }
 		}

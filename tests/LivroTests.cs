@@ -121,6 +121,7 @@ public class LivroTests
 		Soltar("peca1", "alvo1");
 		Assert.Equal((Encaixe("alvo1"), 1), (P("peca1"), jogo.pecaCount[0]));
 		E("drag peca1 40 0");
+		Assert.Equal("peca1", O("Game").transform.Cast<Transform>().Last().name);
 		Assert.Equal(((Encaixe("alvo1").Item1 + 40, Encaixe("alvo1").Item2), 0), (P("peca1"), jogo.pecaCount[0]));
 		Soltar("peca1", "alvo3");
 		Assert.Equal((Encaixe("alvo3"), 2), (P("peca1"), jogo.pecaCount[0]));
