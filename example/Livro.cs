@@ -149,9 +149,8 @@ public static class Livro
 	/// Alvos acima das posições iniciais das peças, longe umas das outras; "longe", fora do tabuleiro.
 	static GameObject Alvo(Transform game, string nome)
 	{
-		var alvo = game.Cast<Transform>().FirstOrDefault(t => t.name == nome)?.gameObject;
-		if (alvo != null) return alvo;
-		alvo = Filho(game, nome, true);
+		if (game.Cast<Transform>().Any(t => t.name == nome)) return Filho(game, nome);
+		var alvo = Filho(game, nome, true);
 		alvo.transform.localPosition = nome == "longe" ? new Vector2(5000, 5000) : new Vector2(180 * (nome[^1] - '0') - 450, 400);
 		return alvo;
 	}
@@ -205,10 +204,11 @@ public static class Livro
 	{
 		var go = GameObject.Find(nome);
 		var imagem = go?.GetComponent<Image>();
+		var gatilho = go?.GetComponent<EventTrigger>();
 		if (go == null) Console.WriteLine($"unknown object: {nome}");
 		else if (imagem == null || !imagem.enabled) Console.WriteLine($"{nome} is hidden and does not answer");
-		else if (go.GetComponent<EventTrigger>() == null) Console.WriteLine($"{nome} takes no input");
-		else return go.GetComponent<EventTrigger>();
+		else if (gatilho == null) Console.WriteLine($"{nome} takes no input");
+		else return gatilho;
 		return null;
 	}
 
