@@ -55,13 +55,12 @@ public class drag03 : MonoBehaviour
 					dadosPeca[2]="0";
 					acoes.SendMessage("testarFim",dadosPeca);
 					Peca.transform.position = new Vector2(t.transform.position.x - areaColisao.transform.localPosition.x, t.transform.position.y - areaColisao.transform.localPosition.y);
-					break;
+					return;
 				}
-				// Sent once per out-of-range target checked, so several "2" reports can precede a
-				// "0" or end the loop.
-				dadosPeca[2]="2";
-				acoes.SendMessage("testarFim",dadosPeca);
 			}
+			// No target in range: "2" is sent once.
+			dadosPeca[2]="2";
+			acoes.SendMessage("testarFim",dadosPeca);
 		}
 	}
 }

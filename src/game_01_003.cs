@@ -70,7 +70,7 @@ public class game_01_003 : gameGenerico {
 			cond2 = true;
 			loc2.Stop ();
 			// loc6 may already be playing, since audioCachorro starts it 6 seconds into the first
-			// step.
+			// step unless this step has come first.
 			loc6.Stop();
 			loc3.Play ();
 			area_click.enabled = false;
@@ -141,6 +141,6 @@ public class game_01_003 : gameGenerico {
 
 	IEnumerator audioCachorro(int tempo){
 		yield return new WaitForSeconds (tempo);
-		loc6.Play ();
+		if (cond2 == false) loc6.Play ();
 	}
 }

@@ -41,9 +41,9 @@ public class game_02_002 : gameGenerico {
 			loc5.Stop ();
 			loc2.Play ();
 		// Clicou no avião
-		}else if (cond1 == true && dados[0] == "aviao") {
+		}else if (cond1 == true && cond3 == false && dados[0] == "aviao") {
 			cond3 = true;
-			loc3.Stop ();
+			loc2.Stop ();
 			loc5.Stop ();
 			loc4.Play ();
 			StartCoroutine (fimJogo (2));

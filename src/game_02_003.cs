@@ -69,7 +69,7 @@ public class game_02_003 : gameGenerico {
 			loc4.Play();
 		}
 		// Clicou na sombra_joana
-		else if (cond1 == true && cond2 == true && cond3 == true && dados[0] == "sombra_joana") {
+		else if (cond1 == true && cond2 == true && cond3 == true && cond4 == false && dados[0] == "sombra_joana") {
 			cond4 = true;
 			paraLocucoes ();
 			loc6.Play();

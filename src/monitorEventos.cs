@@ -135,6 +135,7 @@ public class monitorEventos : MonoBehaviour
                 break;
             }
 
+            yield return null;
         }
 
         yield return new WaitForSeconds(0.1f);

@@ -196,7 +196,7 @@ namespace UnityEngine
 	public class AsyncOperation
 	{
 		internal Action build;
-		public float progress = 0.9f;
+		public float progress;
 		public bool isDone;
 		public bool allowSceneActivation = true;
 	}
@@ -270,6 +270,8 @@ namespace UnityEngine
 		{
 			frame++;
 			time += deltaTime;
+			// A load requested in the last frame is read by now and waits for its activation.
+			foreach (var op in loads) op.progress = 0.9f;
 			foreach (var op in loads.Where(o => o.allowSceneActivation).ToList()) {
 				loads.Remove(op);
 				RunScript(op.build);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -16,9 +17,10 @@ public class LivroTests
 		monitor = Livro.monitor;
 	}
 
+	/// Each line has to come back: a script that never yields would hold the frame loop.
 	static void E(params string[] linhas)
 	{
-		foreach (var linha in linhas) Livro.Executar(linha);
+		foreach (var linha in linhas) Assert.True(Task.Run(() => Livro.Executar(linha)).Wait(10000), linha);
 	}
 
 	static GameObject O(string nome) => GameObject.Find(nome);
@@ -62,7 +64,7 @@ public class LivroTests
 		E("wait 0.12");
 		Assert.True(monitor.carregarIcon.enabled && monitor.botaoVoltar.enabled && monitor.estado());
 		Assert.Null(O("Game"));
-		E("wait 0.1");
+		E("wait 0.12");
 		Assert.False(monitor.carregarIcon.enabled);
 		Assert.True(O("Game").GetComponent<game_03_003>().loc1.isPlaying && monitor.estado());
 	}
@@ -115,7 +117,7 @@ public class LivroTests
 	}
 
 	[Fact]
-	public void Drag03_NotificaTambem2ParaCadaAlvoForaDeAlcance()
+	public void Drag03_NoAlvoErradoNotifica0_ForaDeAlcance2()
 	{
 		var jogo = Abrir<game_02_004>();
 		Soltar("peca1", "alvo1");
