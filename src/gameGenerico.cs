@@ -54,12 +54,12 @@ public class gameGenerico : MonoBehaviour
     {
         // Random.Range with ints excludes max, so (0, 4) yields 0 to 3. A repeat draws again.
         int n = Random.Range(min, max);
-        bool temp = true;
+        bool naoSorteado = true;
         for (int i = 0; i < posicoesSorteadas.Length; i++)
         {
-            if (posicoesSorteadas[i] == n+1) temp = false;
+            if (posicoesSorteadas[i] == n+1) naoSorteado = false;
         }
-        if (!temp)
+        if (!naoSorteado)
             return generateRandomNumber(min, max);
         posicoesSorteadas[ultimoIndicePosicao] = n+1;
         ultimoIndicePosicao++;
