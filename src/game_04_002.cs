@@ -16,7 +16,7 @@ public class game_04_002 : gameGenerico {
 
 	private static int ultimoNumeroSorteado;
 
-	private Image temp;
+	private Image pecaAcertada;
 	private int contaAcerto;
 
 	// Use this for initialization
@@ -53,14 +53,14 @@ public class game_04_002 : gameGenerico {
 			loc2.Play();
 			contaAcerto = contaAcerto + 1;
 			if (dados[0] == "a") {
-				temp = peca1;
+				pecaAcertada = peca1;
 			} else if (dados[0] == "e") {
-				temp = peca2;
+				pecaAcertada = peca2;
 			} else if (dados[0] == "o") {
-				temp = peca3;
+				pecaAcertada = peca3;
 			}
 
-			foreach(Transform child in temp.transform)
+			foreach(Transform child in pecaAcertada.transform)
 			{
 				// This is a world-space position, so x 1000 puts the children far off to the side.
 				child.position = new Vector2 (1000,0);
