@@ -131,8 +131,8 @@ public class game_03_004 : gameGenerico {
 	IEnumerator esconder(int tempo) {
 		yield return new WaitForSeconds(tempo);
 		// Hides every active object named "interno" in all loaded scenes, not only this game.
-		GameObject[] gc = (GameObject[])FindObjectsOfType(typeof(GameObject));
-		foreach (GameObject go in gc) {
+		GameObject[] objetos = (GameObject[])FindObjectsOfType(typeof(GameObject));
+		foreach (GameObject go in objetos) {
 			if (go.name == "interno") {
 				go.GetComponent<Image>().enabled = false;
 			}
